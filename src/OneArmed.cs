@@ -16,6 +16,7 @@ namespace PaperHanger
         private string ImageFilePath = string.Empty;
         private string CurrentWallpaper = string.Empty;
         private Wallpaper.Style CurrentStyle = Wallpaper.Style.Center;
+        internal const string PictureFiles = "*.bmp;*.dib;*.jpg;*.jpeg;*.jpe;*.jfif;*.gif;*.tif;*.tiff;*.png";
         private string defaultStyle = "Center";
         private int defaultTime = 60000; //1 min
         private String keyName = "TORTETRAPaperHanger";
@@ -63,9 +64,7 @@ namespace PaperHanger
             
             
             cboDisplayStyle.Items.Clear();
-            // Fill and Fit are offered only on Vista or newer.
-            if (DetermineOS.VistaOrNewer()) { cboDisplayStyle.Items.AddRange(new object[] { "Fill", "Fit", "Stretch", "Center", "Tile" }); }
-            else { cboDisplayStyle.Items.AddRange(new object[] { "Stretch", "Center", "Tile" }); }
+            cboDisplayStyle.Items.AddRange(DisplayStyles());
             cboDisplayStyle.SelectedIndex = -1;
             // The handler is attached after the items are filled and the selection is cleared, so
             // setting up the list does not write a style to any picture.
@@ -98,6 +97,15 @@ namespace PaperHanger
             FormClosing += new System.Windows.Forms.FormClosingEventHandler(OneArmed_FormClosing);
             notifyIcon1.DoubleClick += new EventHandler(notifyIcon1_DoubleClick);
 
+        }
+        /// <summary>
+        /// The style names offered here and in the dialogs that add pictures.
+        /// </summary>
+        internal static object[] DisplayStyles()
+        {
+            // Fill and Fit are offered only on Vista or newer.
+            if (DetermineOS.VistaOrNewer()) { return new object[] { "Fill", "Fit", "Stretch", "Center", "Tile" }; }
+            else { return new object[] { "Stretch", "Center", "Tile" }; }
         }
         /// <summary>
         /// First-run settings: change at start-up and every hour in random order. It adds every
@@ -633,7 +641,7 @@ namespace PaperHanger
         {
             using (OpenFileDialog ofd = new OpenFileDialog())
             {
-                ofd.Filter = "All Picture Files|*.bmp;*.dib;*.jpg;*.jpeg;*.jpe;*.jfif;*.gif;*.tif;*.tiff;*.png" +
+                ofd.Filter = "All Picture Files|" + PictureFiles +
                             "|All Images|*.*" +
                             "|Bitmap Files|*.bmp;*.dib" +
                             "|JPEG Files|*.jpg;*.jpeg;*.jpe;*.jfif" +
