@@ -72,12 +72,12 @@ namespace PaperHanger
         }
 
         /// <summary>
-        /// True only for NT major version 6. A major of 10 or higher returns false.
+        /// True for NT major version 6 or higher, so Windows 10 and later count too.
         /// </summary>
         public static bool VistaOrNewer()
         {
             OperatingSystem osinfo = Environment.OSVersion;
-            if (osinfo.Platform == PlatformID.Win32NT && osinfo.Version.Major == 6)
+            if (osinfo.Platform == PlatformID.Win32NT && osinfo.Version.Major >= 6)
             {
                 return true;
             }

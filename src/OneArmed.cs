@@ -289,11 +289,11 @@ namespace PaperHanger
             int? tInterval = 0;
             // An empty unit is treated as minutes.
             if (cboInterval.Text == "")   {cboInterval.Text = "Minute(s)"; }
-            // Days are tested before the general 1..99 check, so days are capped at 50 while
-            // minutes and hours may go to 99.
-            if (cboInterval.Text == "Day(s)" && IntergerText(txtInterval.Text) > 50)
+            // Days are tested before the general 1..99 check, so days are capped at 24 while
+            // minutes and hours may go to 99: 25 days of milliseconds no longer fit in an int.
+            if (cboInterval.Text == "Day(s)" && IntergerText(txtInterval.Text) > 24)
             {
-                MessageBox.Show("Please enter a whole number between 1 and 50", "Invalid Interval", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("Please enter a whole number between 1 and 24", "Invalid Interval", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtInterval.Text = "1";
                 cboInterval.Text = "Minute(s)";
                 return defaultTime;
