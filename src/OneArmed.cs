@@ -700,6 +700,7 @@ namespace PaperHanger
             {
                 pbScreen.Image = null;
                 ButtonsEnabled(false);
+                WriteDataFile();
                 return;
             }
             checkedListBox1.SelectedIndex = indx;

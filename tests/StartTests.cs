@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -42,6 +43,53 @@ namespace PaperHanger.Tests
                 App.Call(form, "WriteDataFile");
                 Assert.Equal(lines, File.ReadAllLines(App.DataFile));
             }
+        }
+    
+        [Fact]
+        public void StartedMinimizedStaysOffTheTaskbarUntilRestored()
+        {
+            using (OneArmed form = App.Start(true))
+            {
+                Assert.Equal(FormWindowState.Minimized, form.WindowState);
+                Assert.False(form.ShowInTaskbar);
+                // This Mono shows every window normal, so the restore's Resize is raised here.
+                form.WindowState = FormWindowState.Normal;
+                App.Call(form, "OnResize", EventArgs.Empty);
+                Assert.True(form.ShowInTaskbar);
+            }
+        }
+
+        [Fact]
+        public void TheStartWithWindowsItemWritesOrRemovesTheRunValue()
+        {
+            string[] lines = App.Data();
+            using (OneArmed form = App.Start(false, lines))
+            {
+                ToolStripMenuItem item = App.Get<ToolStripMenuItem>(form, "tsAutoStart");
+                Assert.False(item.Checked);
+                item.Checked = true;
+                App.Click(form, "tsAutoStart_Click");
+                Assert.True(AutoStart.IsAutoStartEnabled("TORTETRAPaperHanger"));
+                Assert.Equal(typeof(OneArmed).Assembly.Location + " /minimized", Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run").GetValue("TORTETRAPaperHanger"));
+                using (OneArmed second = new OneArmed(false)) Assert.True(App.Get<ToolStripMenuItem>(second, "tsAutoStart").Checked);
+                item.Checked = false;
+                App.Click(form, "tsAutoStart_Click");
+                Assert.False(AutoStart.IsAutoStartEnabled("TORTETRAPaperHanger"));
+            }
+        }
+
+        [Fact]
+        public void ClosingHidesTheWindowAndExitSavesAndCloses()
+        {
+            OneArmed form = App.Start(false, App.Data());
+            form.Show();
+            form.Close();
+            Assert.False(form.Visible);
+            Assert.False(form.IsDisposed);
+            File.Delete(App.DataFile);
+            App.Click(form, "tsExit_Click");
+            Assert.True(form.IsDisposed);
+            Assert.True(File.Exists(App.DataFile));
         }
     }
 }
