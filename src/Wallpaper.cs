@@ -39,30 +39,10 @@ namespace PaperHanger
 
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Control Panel\Desktop"))
             {
-                // WallpaperStyle and TileWallpaper together select the style.
-                switch (style)
-                {
-                    case Style.Fill:
-                        key.SetValue(@"WallpaperStyle", "10");
-                        key.SetValue(@"TileWallpaper", "0");
-                        break;
-                    case Style.Fit:
-                        key.SetValue(@"WallpaperStyle", "6");
-                        key.SetValue(@"TileWallpaper", "0");
-                        break;
-                    case Style.Stretch:
-                        key.SetValue(@"WallpaperStyle", "2");
-                        key.SetValue(@"TileWallpaper", "0");
-                        break;
-                    case Style.Tile:
-                        key.SetValue(@"WallpaperStyle", "0");
-                        key.SetValue(@"TileWallpaper", "1");
-                        break;
-                    case Style.Center:
-                        key.SetValue(@"WallpaperStyle", "0");
-                        key.SetValue(@"TileWallpaper", "0");
-                        break;
-                }
+                // WallpaperStyle and TileWallpaper for each style, in the order of Style's values.
+                string[,] values = { { "10", "0" }, { "6", "0" }, { "2", "0" }, { "0", "1" }, { "0", "0" } };
+                key.SetValue("WallpaperStyle", values[(int)style, 0]);
+                key.SetValue("TileWallpaper", values[(int)style, 1]);
             }
 
             if (SystemParametersInfo(SPI_SETDESKWALLPAPER, 0, tempPath, SPIF_UPDATEINIFILE | SPIF_SENDWININICHANGE) == 0)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -67,6 +68,11 @@ namespace PaperHanger.Tests
             string path = Path.Combine(Home, name);
             using (Bitmap bitmap = new Bitmap(width, height)) bitmap.Save(path);
             return path;
+        }
+
+        public static string[] Names(CheckedListBox list)
+        {
+            return list.Items.Cast<object>().Select(o => o.ToString()).ToArray();
         }
 
         public static T Get<T>(object o, string name)

@@ -1,5 +1,5 @@
 using System.IO;
-using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -54,7 +54,7 @@ namespace PaperHanger.Tests
                 App.Click(form, "tsLoadDirectory_Click");
                 Assert.True(openAfterMissingFolder);
                 CheckedListBox list = App.Get<CheckedListBox>(form, "checkedListBox1");
-                Assert.Equal(new[] { "b.png", "a.JPG", "c.gif" }, list.Items.Cast<object>().Select(o => o.ToString()));
+                Assert.Equal(new[] { "b.png", "a.JPG", "c.gif" }, App.Names(list));
                 Assert.Equal(added, ((ImageHelper)list.Items[1]).FullPath);
                 Assert.Equal(Wallpaper.Style.Tile, ((ImageHelper)list.Items[1]).Style);
                 Assert.True(list.GetItemChecked(1));
@@ -70,7 +70,7 @@ namespace PaperHanger.Tests
                 string version = null;
                 App.Answer(d => { version = App.Get<Label>(d, "lblVersion").Text; App.Press(d, "OK"); });
                 App.Click(form, "tsAbout_Click");
-                Assert.Equal("Version " + Application.ProductVersion, version);
+                Assert.Equal("Version " + typeof(OneArmed).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, version);
             }
         }
     }

@@ -8,11 +8,6 @@ namespace PaperHanger.Tests
 {
     public class ListTests
     {
-        private static string[] Names(CheckedListBox list)
-        {
-            return list.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-        }
-
         private static bool[] Checks(CheckedListBox list)
         {
             return Enumerable.Range(0, list.Items.Count).Select(list.GetItemChecked).ToArray();
@@ -26,10 +21,10 @@ namespace PaperHanger.Tests
                 CheckedListBox list = App.Get<CheckedListBox>(form, "checkedListBox1");
                 list.SelectedIndex = 1;
                 App.Click(form, "tsRemove_Click");
-                Assert.Equal(new[] { "a.png", "c.png" }, Names(list));
+                Assert.Equal(new[] { "a.png", "c.png" }, App.Names(list));
                 Assert.Equal(1, list.SelectedIndex);
                 App.Click(form, "tsRemove_Click");
-                Assert.Equal(new[] { "a.png" }, Names(list));
+                Assert.Equal(new[] { "a.png" }, App.Names(list));
                 Assert.Equal(0, list.SelectedIndex);
                 App.Click(form, "tsRemove_Click");
                 Assert.Empty(list.Items);
@@ -93,13 +88,13 @@ namespace PaperHanger.Tests
                 list.SelectedIndex = 1;
                 App.Click(form, "Up_Click");
                 App.Click(form, "Up_Click");
-                Assert.Equal(new[] { "b.png", "a.png", "c.png" }, Names(list));
+                Assert.Equal(new[] { "b.png", "a.png", "c.png" }, App.Names(list));
                 Assert.Equal(new[] { false, true, true }, Checks(list));
                 Assert.Equal(0, list.SelectedIndex);
                 App.Click(form, "Down_Click");
                 App.Click(form, "Down_Click");
                 App.Click(form, "Down_Click");
-                Assert.Equal(new[] { "a.png", "c.png", "b.png" }, Names(list));
+                Assert.Equal(new[] { "a.png", "c.png", "b.png" }, App.Names(list));
                 Assert.Equal(new[] { true, true, false }, Checks(list));
                 Assert.Equal(2, list.SelectedIndex);
                 Assert.StartsWith("0C", File.ReadAllLines(App.DataFile)[6]);
