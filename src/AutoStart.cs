@@ -21,13 +21,14 @@ namespace PaperHanger
         {
             // A named value under the current user's Run key starts the program when that user
             // signs in.
-            RegistryKey rk = Registry.CurrentUser.OpenSubKey(RUN_LOCATION);
+            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RUN_LOCATION))
+            {
+                if (rk == null) return false;
+                // Only checks that the value exists; the stored path is not compared.
+                if (rk.GetValue(keyName) == null) return false;
 
-            if (rk == null) return false;
-            // Only checks that the value exists; the stored path is not compared.
-            if (rk.GetValue(keyName) == null) return false;
-            
-            return true;
+                return true;
+            }
         }
 
         /// <summary>
@@ -37,9 +38,11 @@ namespace PaperHanger
         /// <param name="assemblyLocation">~The file path</param>
         public static void SetAutoStart(string keyName, string assemblyLocation)
         {
-            RegistryKey rk = Registry.CurrentUser.CreateSubKey(RUN_LOCATION);
-            // Overwrites any existing value with the same name.
-            rk.SetValue(keyName, assemblyLocation);
+            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(RUN_LOCATION))
+            {
+                // Overwrites any existing value with the same name.
+                rk.SetValue(keyName, assemblyLocation);
+            }
         }
 
         /// <summary>
@@ -49,12 +52,13 @@ namespace PaperHanger
         public static void UnSetAutoStart(string keyName)
         {
             // Creates the Run key if it is absent. A missing value returns without error.
-            RegistryKey rk = Registry.CurrentUser.CreateSubKey(RUN_LOCATION);
+            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(RUN_LOCATION))
+            {
+                if (rk == null) return;
+                if (rk.GetValue(keyName) == null) return;
 
-            if (rk == null) return;
-            if (rk.GetValue(keyName) == null) return;
-
-            rk.DeleteValue(keyName);
+                rk.DeleteValue(keyName);
+            }
         }
     }
 }

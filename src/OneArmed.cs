@@ -92,6 +92,12 @@ namespace PaperHanger
             {
                 ChangeNow();
             }
+            else if (chkInterval.Checked)
+            {
+                // Without a change at start-up the saved interval still starts the timer.
+                Interval.Interval = CalcInterval();
+                if (Interval.Interval >= defaultTime) Interval.Start();
+            }
 
             this.Resize += new System.EventHandler(OneArmed_Resize);
             FormClosing += new System.Windows.Forms.FormClosingEventHandler(OneArmed_FormClosing);
@@ -327,14 +333,16 @@ namespace PaperHanger
         {
             if (checkedListBox1.Items.Count == 0) return;
             if (chkRandom.Checked) { SelectPaperRandom(); } else { SelectPaperInOrder(); }
-            // Selecting the chosen item refreshes the preview and sets SelectedIndex, which the
-            // missing-file branch below uses to uncheck it. If the path is not among the checked
-            // items, the previous selection stays.
+            // Selecting the chosen item refreshes the preview; its index is kept for the
+            // missing-file branch below to uncheck it. If the path is not among the checked
+            // items, the previous selection stays and nothing is unchecked.
+            int indx = -1;
             foreach (Object o in checkedListBox1.CheckedItems)
             {
                 if ((o as ImageHelper).FullPath == CurrentWallpaper)
                 {
-                    checkedListBox1.SelectedIndex = checkedListBox1.Items.IndexOf(o);
+                    indx = checkedListBox1.Items.IndexOf(o);
+                    checkedListBox1.SelectedIndex = indx;
                     break;
                 }
             }
@@ -356,7 +364,7 @@ namespace PaperHanger
                 {
                     // Unchecking a missing file drops it from later rotations without removing it
                     // from the list.
-                    checkedListBox1.SetItemChecked(checkedListBox1.SelectedIndex, false);
+                    if (indx >= 0) checkedListBox1.SetItemChecked(indx, false);
                     MessageBox.Show("Unable to Display wallpaper! - File Not Found\n\r\n\r" + CurrentWallpaper, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
@@ -503,6 +511,7 @@ namespace PaperHanger
         /// </summary>
         private void cmdTest_Click(object sender, EventArgs e)
         {
+            if (checkedListBox1.SelectedItem == null) return;
             CurrentWallpaper = (checkedListBox1.SelectedItem as ImageHelper).FullPath;
             CurrentStyle = (checkedListBox1.SelectedItem as ImageHelper).Style;
             if (File.Exists(CurrentWallpaper))
@@ -516,12 +525,12 @@ namespace PaperHanger
         }
         /// <summary>
         /// Swaps the selected item with the one above it. Check states are read before the swap and
-        /// reapplied, and the moved item stays selected. Nothing happens at the top or with fewer
-        /// than two items.
+        /// reapplied, and the moved item stays selected. Nothing happens at the top, with fewer
+        /// than two items or with none selected.
         /// </summary>
         private void Up_Click(object sender, EventArgs e)
         {
-            if (checkedListBox1.Items.Count <= 1) return;
+            if (checkedListBox1.Items.Count <= 1 || checkedListBox1.SelectedItem == null) return;
             if (checkedListBox1.Items.IndexOf(checkedListBox1.SelectedItem) == 0) return;
             //PreviousPosition
             int indx = checkedListBox1.Items.IndexOf(checkedListBox1.SelectedItem) - 1;
@@ -548,7 +557,7 @@ namespace PaperHanger
         /// </summary>
         private void Down_Click(object sender, EventArgs e)
         {
-            if (checkedListBox1.Items.Count <= 1) return;
+            if (checkedListBox1.Items.Count <= 1 || checkedListBox1.SelectedItem == null) return;
             if (checkedListBox1.Items.IndexOf(checkedListBox1.SelectedItem) == checkedListBox1.Items.Count - 1) return;
 
             //CurrentPosition
@@ -1295,12 +1304,13 @@ namespace PaperHanger
             }
         }
         /// <summary>
-        /// Closing the window only hides it to the tray and cancels the close. Only the Exit
-        /// commands set ExitFlag, which lets the form close and saves the settings.
+        /// Closing the window only hides it to the tray and cancels the close. The Exit commands,
+        /// which set ExitFlag, and the end of the Windows session let the form close and save the
+        /// settings.
         /// </summary>
         private void OneArmed_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            if (ExitFlag == true)
+            if (ExitFlag == true || e.CloseReason == CloseReason.WindowsShutDown)
             {
                 WriteDataFile();
             }

@@ -107,6 +107,7 @@ namespace PaperHanger
                     }
                 }
             }
+            image.Dispose();
             pictureBox.Image = canvas;
         }
 

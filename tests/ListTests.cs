@@ -85,6 +85,9 @@ namespace PaperHanger.Tests
             using (OneArmed form = App.Start(false, App.Data("1C" + App.Picture("a.png"), "0C" + App.Picture("b.png"), "1C" + App.Picture("c.png"))))
             {
                 CheckedListBox list = App.Get<CheckedListBox>(form, "checkedListBox1");
+                App.Click(form, "Up_Click");
+                App.Click(form, "Down_Click");
+                Assert.Equal(new[] { "a.png", "b.png", "c.png" }, App.Names(list));
                 list.SelectedIndex = 1;
                 App.Click(form, "Up_Click");
                 App.Click(form, "Up_Click");

@@ -33,9 +33,12 @@ namespace PaperHanger.Tests
         [Fact]
         public void LoadsTheDataFileAndWritesItBackTheSame()
         {
-            string[] lines = App.Data("1S" + App.Picture("a.png"), "0T" + App.Picture("b.png"));
+            string[] lines = { "", "NO", "YES", "2", "Hour(s)", "NO", "1S" + App.Picture("a.png"), "0T" + App.Picture("b.png") };
             using (OneArmed form = App.Start(false, lines))
             {
+                Timer timer = App.Get<Timer>(form, "Interval");
+                Assert.True(timer.Enabled);
+                Assert.Equal(7200000, timer.Interval);
                 CheckedListBox list = App.Get<CheckedListBox>(form, "checkedListBox1");
                 Assert.Equal(new[] { true, false }, new[] { list.GetItemChecked(0), list.GetItemChecked(1) });
                 Assert.Equal(Wallpaper.Style.Stretch, ((ImageHelper)list.Items[0]).Style);
@@ -90,6 +93,14 @@ namespace PaperHanger.Tests
             App.Click(form, "tsExit_Click");
             Assert.True(form.IsDisposed);
             Assert.True(File.Exists(App.DataFile));
+            form = App.Start(false, App.Data());
+            form.Show();
+            File.Delete(App.DataFile);
+            FormClosingEventArgs sessionEnd = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+            App.Call(form, "OneArmed_FormClosing", form, sessionEnd);
+            Assert.False(sessionEnd.Cancel);
+            Assert.True(File.Exists(App.DataFile));
+            form.Dispose();
         }
     }
 }

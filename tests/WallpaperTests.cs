@@ -64,6 +64,14 @@ namespace PaperHanger.Tests
                 Assert.False(App.Get<CheckedListBox>(form, "checkedListBox1").GetItemChecked(0));
                 Assert.StartsWith("0S", File.ReadAllLines(App.DataFile)[4]);
             }
+            // Nothing checked or selected: the missing current wallpaper is only reported.
+            using (OneArmed form = App.Start(false, gone, "NO", "NO", "NO", "0S" + App.Picture("a.png")))
+            {
+                string message = null;
+                App.Answer(m => { message = m.Text; App.Press(m, "OK"); });
+                App.Click(form, "tsChangeNow_Click");
+                Assert.Equal(form.Text, message);
+            }
         }
 
         [Fact]
@@ -72,6 +80,7 @@ namespace PaperHanger.Tests
             string b = App.Picture("b.png", 20, 10);
             using (OneArmed form = App.Start(false, App.Data("1S" + App.Picture("a.png"), "0T" + b)))
             {
+                App.Click(form, "cmdTest_Click");
                 App.Get<CheckedListBox>(form, "checkedListBox1").SelectedIndex = 1;
                 App.Click(form, "cmdTest_Click");
                 AssertWallpaper(new Size(20, 10), "0", "1");
