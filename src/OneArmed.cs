@@ -297,14 +297,14 @@ namespace PaperHanger
             if (cboInterval.Text == "")   {cboInterval.Text = "Minute(s)"; }
             // Days are tested before the general 1..99 check, so days are capped at 24 while
             // minutes and hours may go to 99: 25 days of milliseconds no longer fit in an int.
-            if (cboInterval.Text == "Day(s)" && IntergerText(txtInterval.Text) > 24)
+            if (cboInterval.Text == "Day(s)" && IntegerText(txtInterval.Text) > 24)
             {
                 MessageBox.Show("Please enter a whole number between 1 and 24", "Invalid Interval", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtInterval.Text = "1";
                 cboInterval.Text = "Minute(s)";
                 return defaultTime;
             }
-            if (IntergerText(txtInterval.Text) == null || IntergerText(txtInterval.Text) < 1 || IntergerText(txtInterval.Text) > 99)
+            if (IntegerText(txtInterval.Text) == null || IntegerText(txtInterval.Text) < 1 || IntegerText(txtInterval.Text) > 99)
             {
                 MessageBox.Show("Please enter a whole number between 1 and 99", "Invalid Interval", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtInterval.Text = "1";
@@ -313,15 +313,15 @@ namespace PaperHanger
             }
             if (cboInterval.Text == "Minute(s)")
             {
-                tInterval = (IntergerText(txtInterval.Text) * 60) * 1000;
+                tInterval = (IntegerText(txtInterval.Text) * 60) * 1000;
             }
             if (cboInterval.Text == "Hour(s)")
             {
-                tInterval = (IntergerText(txtInterval.Text) * 60 * 60) * 1000;
+                tInterval = (IntegerText(txtInterval.Text) * 60 * 60) * 1000;
             }
             if (cboInterval.Text == "Day(s)")
             {
-                tInterval = (IntergerText(txtInterval.Text) * 60 * 60 * 24) * 1000;
+                tInterval = (IntegerText(txtInterval.Text) * 60 * 60 * 24) * 1000;
             }
             return (int)tInterval;
         }
@@ -463,7 +463,7 @@ namespace PaperHanger
                     // An interval that is empty, not a whole number or outside 1..99 is saved as
                     // switched off, so the file never holds YES with a bad number. Unchecking
                     // raises chkInterval_CheckedChanged, which also stops the timer.
-                    if (this.IntergerText(txtInterval.Text) == null || this.IntergerText(txtInterval.Text) < 1 || this.IntergerText(txtInterval.Text) > 99)
+                    if (this.IntegerText(txtInterval.Text) == null || this.IntegerText(txtInterval.Text) < 1 || this.IntegerText(txtInterval.Text) > 99)
                     {
                         chkInterval.Checked = false;
                     }
@@ -499,7 +499,7 @@ namespace PaperHanger
         /// Returns null for empty or non-numeric text, so callers test for null before comparing
         /// ranges.
         /// </summary>
-        public int? IntergerText(String text)
+        public int? IntegerText(String text)
         {
             if (String.IsNullOrEmpty(text)) return null;
             int value;
