@@ -68,7 +68,7 @@ namespace PaperHanger
             cboDisplayStyle.SelectedIndex = -1;
             // The handler is attached after the items are filled and the selection is cleared, so
             // setting up the list does not write a style to any picture.
-            cboDisplayStyle.SelectedIndexChanged += new System.EventHandler(this.cboPosition_SelectedIndexChanged);
+            cboDisplayStyle.SelectedIndexChanged += new System.EventHandler(this.cboDisplayStyle_SelectedIndexChanged);
 
             if (AutoStart.IsAutoStartEnabled(keyName))
             {
@@ -776,7 +776,7 @@ namespace PaperHanger
         }
         /// <summary>
         /// Shows the selected picture in the preview. Setting the combo box raises
-        /// cboPosition_SelectedIndexChanged, which writes the same style back and redraws.
+        /// cboDisplayStyle_SelectedIndexChanged, which writes the same style back and redraws.
         /// </summary>
         private void checkedListBox1_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -795,7 +795,7 @@ namespace PaperHanger
         /// The new style is stored on the item only. It reaches the data file on the next
         /// WriteDataFile.
         /// </summary>
-        private void cboPosition_SelectedIndexChanged(object sender, EventArgs e)
+        private void cboDisplayStyle_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (checkedListBox1.SelectedItem == null) return;
             (checkedListBox1.SelectedItem as ImageHelper).Style = GetStyle(this.cboDisplayStyle.SelectedItem.ToString());
