@@ -598,12 +598,12 @@ namespace PaperHanger
             this.Show();
             this.WindowState = FormWindowState.Normal;
         }
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void openPaperHangerToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Show();
             this.WindowState = FormWindowState.Normal;
         }
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ExitFlag = true;
             this.Close();
@@ -836,10 +836,10 @@ namespace PaperHanger
             this.cboDisplayStyle = new System.Windows.Forms.ComboBox();
             this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.openPaperHangerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.changeNowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
             this.cmdUp = new System.Windows.Forms.Button();
             this.cmdDown = new System.Windows.Forms.Button();
@@ -915,19 +915,19 @@ namespace PaperHanger
             // contextMenuStrip1
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
+            this.openPaperHangerToolStripMenuItem,
             this.changeNowToolStripMenuItem,
             this.toolStripSeparator1,
-            this.toolStripMenuItem2});
+            this.exitToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(179, 76);
             // 
-            // toolStripMenuItem1
+            // openPaperHangerToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(178, 22);
-            this.toolStripMenuItem1.Text = "Open Paper Hanger";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.openPaperHangerToolStripMenuItem.Name = "openPaperHangerToolStripMenuItem";
+            this.openPaperHangerToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
+            this.openPaperHangerToolStripMenuItem.Text = "Open Paper Hanger";
+            this.openPaperHangerToolStripMenuItem.Click += new System.EventHandler(this.openPaperHangerToolStripMenuItem_Click);
             // 
             // changeNowToolStripMenuItem
             // 
@@ -941,12 +941,12 @@ namespace PaperHanger
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new System.Drawing.Size(175, 6);
             // 
-            // toolStripMenuItem2
+            // exitToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(178, 22);
-            this.toolStripMenuItem2.Text = "Exit";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+            this.exitToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
+            this.exitToolStripMenuItem.Text = "Exit";
+            this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
             // 
             // cmdUp
             // 
@@ -1330,9 +1330,9 @@ namespace PaperHanger
         private System.Windows.Forms.ComboBox cboDisplayStyle;
         private System.Windows.Forms.NotifyIcon notifyIcon1;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem openPaperHangerToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem changeNowToolStripMenuItem;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
         private System.Windows.Forms.Button cmdUp;
