@@ -170,8 +170,7 @@ namespace PaperHanger
             {
                 using (StreamReader sr = System.IO.File.OpenText(DataFilePath))
                 {
-                    string s = null;
-                    s = sr.ReadLine();
+                    string s = sr.ReadLine();
                     CurrentWallpaper = s;
                     s = sr.ReadLine();
                     if (s == "YES")
@@ -456,10 +455,8 @@ namespace PaperHanger
                 }
                 using (TextWriter tw = new StreamWriter(DataFilePath, false))
                 {
-                    toFileText = CurrentWallpaper;
-                    tw.WriteLine(toFileText);
-                    toFileText = chkAtStartUp.Checked ? ("YES") : ("NO");
-                    tw.WriteLine(toFileText);
+                    tw.WriteLine(CurrentWallpaper);
+                    tw.WriteLine(chkAtStartUp.Checked ? "YES" : "NO");
                     // An interval that is empty, not a whole number or outside 1..99 is saved as
                     // switched off, so the file never holds YES with a bad number. Unchecking
                     // raises chkInterval_CheckedChanged, which also stops the timer.
@@ -467,17 +464,13 @@ namespace PaperHanger
                     {
                         chkInterval.Checked = false;
                     }
-                    toFileText = chkInterval.Checked ? ("YES") : ("NO");
-                    tw.WriteLine(toFileText);
+                    tw.WriteLine(chkInterval.Checked ? "YES" : "NO");
                     if (chkInterval.Checked)
                     {
-                        toFileText = txtInterval.Text;
-                        tw.WriteLine(toFileText);
-                        toFileText = cboInterval.Text;
-                        tw.WriteLine(toFileText);
+                        tw.WriteLine(txtInterval.Text);
+                        tw.WriteLine(cboInterval.Text);
                     }
-                    toFileText = chkRandom.Checked ? ("YES") : ("NO");
-                    tw.WriteLine(toFileText);
+                    tw.WriteLine(chkRandom.Checked ? "YES" : "NO");
                     // Each picture line is check flag, style letter, then full path. For example
                     // "1SC:\Pics\a.jpg" is checked, Stretch, C:\Pics\a.jpg. The list order is
                     // kept, so in-order rotation survives a restart.
@@ -697,8 +690,7 @@ namespace PaperHanger
         /// </summary>
         private void tsRemove_Click(object sender, EventArgs e)
         {
-            int indx;
-            indx = checkedListBox1.SelectedIndex;
+            int indx = checkedListBox1.SelectedIndex;
             if (checkedListBox1.SelectedIndex == checkedListBox1.Items.Count - 1)
             {
                 indx = checkedListBox1.SelectedIndex - 1;
@@ -747,8 +739,7 @@ namespace PaperHanger
         private void tsInfo_Click(object sender, EventArgs e)
         {
             if (checkedListBox1.SelectedItem == null) return;
-            string message;
-            message = String.Format("Image Location: {0}", (checkedListBox1.SelectedItem as ImageHelper).FullPath);
+            string message = String.Format("Image Location: {0}", (checkedListBox1.SelectedItem as ImageHelper).FullPath);
             MessageBox.Show(message, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         /// <summary>

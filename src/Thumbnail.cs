@@ -42,22 +42,20 @@ namespace PaperHanger
 
         private static void DisplayFillThumbnail(PictureBox pictureBox, Image image)
         {
-            int width = image.Width;
             // Scales to the box height and keeps the aspect ratio, so the width may exceed the
             // box. For example, a 1920x1080 image in a box 100 high gives 177x100.
             float percentResize = pictureBox.Height / (float)image.Height;
-            width = (int)(image.Width * percentResize);
+            int width = (int)(image.Width * percentResize);
 
             pictureBox.Image = image.GetThumbnailImage(width, pictureBox.Height, null, System.IntPtr.Zero);
         }
 
         private static void DisplayFitThumbnail(PictureBox pictureBox, Image image)
         {
-            int height = image.Height;
             // Scales to the box width and keeps the aspect ratio. For example, a 1920x1080 image
             // in a box 160 wide gives 160x90.
             float percentResize = pictureBox.Width / (float)image.Width;
-            height = (int)(image.Height * percentResize);
+            int height = (int)(image.Height * percentResize);
 
             pictureBox.Image = image.GetThumbnailImage(pictureBox.Width, height, null, System.IntPtr.Zero);
         }
